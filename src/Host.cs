@@ -78,10 +78,11 @@ public static class Host
             })));
     }
 
-    static GameObject Objeto(string nome, float x = 0, float y = 0)
+    static GameObject Objeto(string nome, float x = 0, float y = 0, float largura = 0, float altura = 0)
     {
         var o = new GameObject(nome);
         o.transform.position = new Vector2(x, y);
+        if (largura > 0) o.AddComponent<BoxCollider2D>().size = new Vector2(largura, altura);
         return o;
     }
 
@@ -92,7 +93,7 @@ public static class Host
 
     static void Jogo(bool cpu)
     {
-        var bola = Objeto("Bola");
+        var bola = Objeto("Bola", 0, 0, .3f, .3f);
         bola.tag = "Bola";
         var b = bola.AddComponent<Bola>();
         b.velocidadeBola = 220;
@@ -102,12 +103,19 @@ public static class Host
         var jogador1 = Raquete("Jogador1", -7);
         jogador1.jogador1 = true;
         if (cpu)
-            Objeto("CPU", 7).AddComponent<GamerComputer>();
+            Objeto("CPU", 7, 0, .3f, 1.5f).AddComponent<GamerComputer>();
         else
         {
             Raquete("Jogador2", 7).jogador2 = true;
             Nomes(jogador1);
         }
+
+        Objeto("ParedeCima", 0, 4.5f, 20, 1);
+        Objeto("ParedeBaixo", 0, -4.5f, 20, 1);
+        Gol("GolDireita", 9.5f).jogador1 = true;
+        var gol = Gol("GolEsquerda", -9.5f);
+        gol.jogador2 = !cpu;
+        gol.cpu = cpu;
 
         var placar = Objeto("Placar", 0, 4);
         var gm = placar.AddComponent<GameManager>();
@@ -123,13 +131,20 @@ public static class Host
 
     static Jogadores Raquete(string nome, float x)
     {
-        var j = Objeto(nome, x).AddComponent<Jogadores>();
+        var j = Objeto(nome, x, 0, .3f, 1.5f).AddComponent<Jogadores>();
         j.velocidadeJogador = 5;
         j.yMinimo = -3.2f;
         j.yMaximo = 3.2f;
         j.zMin = -30;
         j.zMax = 30;
         return j;
+    }
+
+    static GolJogadores Gol(string nome, float x)
+    {
+        var gol = Objeto(nome, x, 0, 1, 10);
+        gol.GetComponent<BoxCollider2D>().isTrigger = true;
+        return gol.AddComponent<GolJogadores>();
     }
 
     // NameGamer with its two fields, and the two labels of the Jogadores that it fills.

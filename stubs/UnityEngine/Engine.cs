@@ -83,6 +83,8 @@ namespace UnityEngine
                 Send(script, "Start");
             }
             foreach (var script in scripts) Send(script, "Update");
+            var boxes = All<BoxCollider2D>().ToList();
+            foreach (var body in All<Rigidbody2D>().ToList()) body.Step(boxes);
             SceneManagement.SceneManager.EndFrame();
         }
 
