@@ -15,11 +15,11 @@ namespace UnityEngine
             t.position += velocity * Time.deltaTime;
             var own = gameObject.GetComponent<BoxCollider2D>();
             if (own == null) return;
-            foreach (var other in boxes)
+            foreach (var other in boxes.Where(b => b != own))
             {
                 var d = t.position - other.transform.position;
                 float ox = (own.size.x + other.size.x) / 2 - MathF.Abs(d.x), oy = (own.size.y + other.size.y) / 2 - MathF.Abs(d.y);
-                if (other == own || ox <= 0 || oy <= 0)
+                if (ox <= 0 || oy <= 0)
                 {
                     touching.Remove(other);
                     continue;
