@@ -74,6 +74,10 @@ public class Jobs
         Assert.Equal("(3.67, 3.67)", Velocidade());
         Jogar("wait 70", "hold Space 1");
         Assert.Equal("(3.67, -3.67)", Velocidade());
+
+        Abrir("Gamer1VsGamer2");
+        Jogar("hold Escape 1", "hold Space 1", "wait 1", "hold Escape 1");
+        Assert.Equal("(3.67, 3.67)", Velocidade()); // served while paused
     }
 
     [Fact]

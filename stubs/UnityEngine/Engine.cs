@@ -109,7 +109,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float deltaTime => timeScale / 60;
+        public static float fixedDeltaTime = 1 / 60f;
+        public static float deltaTime => timeScale * fixedDeltaTime;
     }
 
     public static class Application

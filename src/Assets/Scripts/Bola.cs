@@ -23,7 +23,7 @@ public class Bola : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Space) && jogoIniciou == false)
         {
-            oRigidbody2D.velocity = new Vector2(velocidadeBola, velocidadeBola) * Time.deltaTime;
+            oRigidbody2D.velocity = new Vector2(velocidadeBola, velocidadeBola) * Time.fixedDeltaTime;
             jogoIniciou = true;
         }
     }
@@ -58,12 +58,12 @@ public class Bola : MonoBehaviour
 
         if (jogador1)
         {
-            oRigidbody2D.velocity = new Vector2(velocidadeBola, velocidadeBola) * Time.deltaTime;    
+            oRigidbody2D.velocity = new Vector2(velocidadeBola, velocidadeBola) * Time.fixedDeltaTime;    
         }
 
         if (jogador2 || cpu)
         {
-            oRigidbody2D.velocity = new Vector2(-velocidadeBola, velocidadeBola) * Time.deltaTime;    
+            oRigidbody2D.velocity = new Vector2(-velocidadeBola, velocidadeBola) * Time.fixedDeltaTime;    
         }
 
     }
