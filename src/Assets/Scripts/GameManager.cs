@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Scene = UnityEngine.SceneManagement;
+using UnityEngine.SceneManagement;
 using PlayerPrefs = UnityEngine.PlayerPrefs;
 
 public class GameManager : MonoBehaviour
@@ -23,7 +23,7 @@ public class GameManager : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.R))
         {
             //Recarrega a scene (reset)
-            Scene.SceneManager.LoadScene(Scene.SceneManager.GetActiveScene().name);
+            SceneManager.LoadScene(SceneManager.GetActiveScene().name);
             //Atualiza o tempo da Scene
             Time.timeScale = 1;
             //Procura na Scene o script Bola
@@ -87,6 +87,6 @@ public class GameManager : MonoBehaviour
 	public void SelecionarNivel(float difficulty)
     { 
         PlayerPrefs.SetFloat("difficulty", difficulty);
-        Scene.SceneManager.LoadScene("Gamer1VsCPU");
+        SceneManager.LoadScene("Gamer1VsCPU");
     }
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Scene = UnityEngine.SceneManagement;
+using UnityEngine.SceneManagement;
 
 public class Menu : MonoBehaviour
 {
@@ -24,11 +24,11 @@ public class Menu : MonoBehaviour
 
     public void SinglePlayer()
     {
-        Scene.SceneManager.LoadScene("SelectLevel");
+        SceneManager.LoadScene("SelectLevel");
     }
 
     public void MultiPlayer()
     {
-        Scene.SceneManager.LoadScene("NameGamer");
+        SceneManager.LoadScene("NameGamer");
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using PlayerPrefs = UnityEngine.PlayerPrefs;
-using Scene = UnityEngine.SceneManagement;
+using UnityEngine.SceneManagement;
 
 public class NameGamer : MonoBehaviour
 {
@@ -57,6 +57,6 @@ public class NameGamer : MonoBehaviour
 	//Metodo para continuar para proxima cena.
 	public void Continuar()
 	{
-		Scene.SceneManager.LoadScene("Gamer1VsGamer2");
+		SceneManager.LoadScene("Gamer1VsGamer2");
 	}
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Scene = UnityEngine.SceneManagement;
+using UnityEngine.SceneManagement;
 
 public class PauseManager : MonoBehaviour
 {
@@ -39,6 +39,6 @@ public class PauseManager : MonoBehaviour
     public void GameExit()
     {
         Time.timeScale = 1;
-        Scene.SceneManager.LoadScene("MenuGame");
+        SceneManager.LoadScene("MenuGame");
     }
 }
