@@ -1,5 +1,4 @@
 using UnityEngine;
-using PlayerPrefs = UnityEngine.PlayerPrefs;
 
 public class GamerComputer : MonoBehaviour
 {

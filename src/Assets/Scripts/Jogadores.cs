@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using PlayerPrefs = UnityEngine.PlayerPrefs;
-
 
 public class Jogadores : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PlayerPrefs = UnityEngine.PlayerPrefs;
 using UnityEngine.SceneManagement;
 
 public class NameGamer : MonoBehaviour
