@@ -25,7 +25,7 @@ public class GolJogadores : MonoBehaviour
         // Se o Gameobject for igual bola
         if (other.gameObject.CompareTag("Bola"))
         {
-            //Procura na Scene o GameManager, e chama o metodo: AumetarPontuacaoJogadores, passando como parãmetro jogador1, jogador2, cpu
+            //Procura na Scene o GameManager, e chama o metodo: AumentarPontuacaoJogadores, passando como parãmetro jogador1, jogador2, cpu
             FindObjectOfType<GameManager>().AumentarPontuacaoJogadores(jogador1, jogador2, cpu);
 
             //Se o jogador1 for TRUE, atualiza a posição da bola nas coordenadas
